@@ -1,5 +1,3 @@
-using DevExpress.XtraBars.Docking;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using System;
 using System.Windows.Forms;
 

@@ -5,6 +5,9 @@ namespace LibraryReader
 {
     internal class ValriviaMessage
     {
+        public const string _ERROR_CARD_NUMBER_EMPTY = "Vui lòng nhập số thẻ bạn đọc";
+        public const string _ERROR_INCORRECT_EMAIL = "Địa chỉ email không hợp lệ";
+
         #region message display
         public static void Show(string message)
         {

@@ -21,6 +21,10 @@ namespace LibraryReader.Entities
         public string CoverUrl { get; set; }
         public string DemoLink { get; set; }
         /// <summary>
+        /// Extension of the record's download, e.g. "pdf".
+        /// </summary>
+        public string File_Type { get; set; }
+        /// <summary>
         /// Counts default to zero when absent from the response.
         /// </summary>
         public int NumberOfPages { get; set; }

@@ -1,7 +1,6 @@
 #region using
 
 
-using LibraryReader.Data;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -1,5 +1,3 @@
-using DevExpress.Pdf.Native;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using LibraryReader.Entities;
 using Newtonsoft.Json;

@@ -74,7 +74,7 @@ namespace LibraryReader.UI.Library
             // FillSort has run.
             get { return lue_Sort.EditValue == null ? LibConstants.SORT.NEW : lue_Sort.EditValue.ToString(); }
         }
-        private void GetData()
+        public void GetData()
         {
             try
             {
