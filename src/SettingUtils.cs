@@ -122,7 +122,7 @@ namespace LibraryReader
 		{
 			DataTable dt = new DataTable();
 			dt.Columns.Add("FileName", typeof(string));
-			dt.Columns.Add("ProfileType", typeof(string));
+			dt.Columns.Add("Profile_Code", typeof(string));
 			// Only *.config files whose profile type is not None are listed; FileName holds the
 			// bare name, not the full path.
 			foreach (FileInfo fileInfo in new DirectoryInfo(FOLDER_PROFILES).GetFiles("*.config"))
@@ -130,7 +130,7 @@ namespace LibraryReader
 				DefaultProfile libProfile = new DefaultProfile(fileInfo.FullName);
 				if (libProfile.ProfileType == ProfileTypes.None) continue;
 				DataRow dr = dt.NewRow();
-				dr["ProfileType"] = libProfile.ProfileType.ToString();
+				dr["Profile_Code"] = libProfile.ProfileType.ToString();
 				dr["FileName"] = fileInfo.Name;
 				dt.Rows.Add(dr);
 			}

@@ -11,12 +11,12 @@ namespace LibraryReader
         public ValriviaEncryptor()
         {
             _privateKey = "~!@qwerty123";
-            _salt = "wjicCskimQ1ms2s~!";
+            _salt = "wjicCskimQ1ms2s~";
         }
         public ValriviaEncryptor(string privateKey)
         {
             _privateKey = "~!@qwerty123";
-            _salt = "wjicCskimQ1ms2s~!";
+            _salt = "wjicCskimQ1ms2s~";
 
             _privateKey = privateKey;
         }

@@ -81,7 +81,7 @@ namespace LibraryReader.Entities
             SearchAuthor = dr["SearchAuthor"].ToString();
             PublishYear = dr["PublishYear"].ToString();
             ReadingEndDate = dr["ReadingEndDate"].ToString();
-            PassForRead = dr["PassForRead"].ToString();
+            PassForRead = dr["PassForReadEncrypted"].ToString();
             // The row stores the password encrypted, so it is decrypted with the profile key to
             // keep PassForRead plain in memory.
             if (PassForRead != string.Empty)

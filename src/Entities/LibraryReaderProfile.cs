@@ -30,10 +30,9 @@ namespace LibraryReader.Entities
             _currentReader = new LibReader();
 
             DataSet _dsProfile = SettingUtils.ProfileTable_LoadFromFile(FilePath);
-            // An empty settings file or one with no rows in its "xml" table leaves every setting
-            // null and the data file path empty, and nothing is loaded or created. A file with
-            // tables but no "xml" table throws here.
-            if (_dsProfile.Tables.Count == 0 || _dsProfile.Tables["xml"].Rows.Count == 0) return;
+            // An empty settings file or one with no rows in its "item" table leaves every setting
+            // null and the data file path empty, and nothing is loaded or created.
+            if (_dsProfile.Tables.Count == 0 || _dsProfile.Tables["item"].Rows.Count == 0) return;
 
             // Some constant values like API host, Library Name 
             PrivateKey = SettingUtils.ProfileTable_GetStringValue(_dsProfile, "PrivateKey");
@@ -46,10 +45,10 @@ namespace LibraryReader.Entities
             LibraryLogoUrl = SettingUtils.ProfileTable_GetStringValue(_dsProfile, "LibraryLogoUrl");
             LibraryPanelUrl = SettingUtils.ProfileTable_GetStringValue(_dsProfile, "LibraryPanelUrl");
 
-            // The data file path is the settings path lower-cased with ".profile" replaced by
-            // ".department", for example C:\Lib\City.profile gives c:\lib\city.department. Any
-            // other occurrence of ".profile" in the path is replaced too.
-            _dataFile = FilePath.ToLower().Replace(".profile", ".department");
+            // The data file sits beside the settings file, named after it lower-cased with
+            // ".profile" replaced by ".department", for example C:\Lib\City.profile.config gives
+            // C:\Lib\city.department.config.
+            _dataFile = Path.Combine(Path.GetDirectoryName(FilePath), Path.GetFileName(FilePath).ToLower().Replace(".profile", ".department"));
 
             // Check if library data file exists, else create new 
             if (File.Exists(_dataFile)) Data_LoadFromFile();
