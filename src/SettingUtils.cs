@@ -517,7 +517,7 @@ namespace LibraryReader
 			List<LibRecordOlogy> lstReturn = new List<LibRecordOlogy>();
 			if (ShowAllItem) lstReturn.Add(new LibRecordOlogy() { OlogyID = "-1", OlogyName = "All" });
 
-			DataView dv = new DataView(_dsLibraryDics.Tables["Nganh"]);
+			DataView dv = new DataView(_dsLibraryDics.Tables["AllOlogies"]);
 			dv.Sort = "OlogyName ASC"; // sắp xếp lại
 			foreach (DataRowView drv in dv) lstReturn.Add(new LibRecordOlogy(drv.Row));
 
@@ -529,9 +529,9 @@ namespace LibraryReader
 			List<LibRecordCurriculum> lstReturn = new List<LibRecordCurriculum>();
 			if (ShowAllItem) lstReturn.Add(new LibRecordCurriculum() { CurriculumID = "-1", CurriculumName = "All" });
 
-			// An OlogyID of "-1" means all courses: it reads the MonHoc table with no filter; any
-			// other id reads MonHocNganh filtered to that id.
-			DataView dv = new DataView(_dsLibraryDics.Tables[OlogyID == "-1" ? "MonHoc" : "MonHocNganh"]);
+			// An OlogyID of "-1" means all courses: it reads the Curriculums table with no filter;
+			// any other id reads AllCurriculums filtered to that id.
+			DataView dv = new DataView(_dsLibraryDics.Tables[OlogyID == "-1" ? "Curriculums" : "AllCurriculums"]);
 			dv.Sort = "CurriculumName ASC"; // sắp xếp lại
 			// The id is placed inside single quotes in the RowFilter, so an id containing a quote
 			// breaks the filter expression.
