@@ -83,7 +83,7 @@ namespace LibraryReader.Tests
             var frm = new frmDataProgress();
             set?.Invoke(frm);
             frm.CallMethod(method);
-            frm.ShowDialog();
+            using (new Boxes()) frm.ShowDialog();
             return frm;
         }
 
@@ -140,7 +140,8 @@ namespace LibraryReader.Tests
                     bool first = seen.Add(form);
                     if (form.GetType() != BoxForm)
                     {
-                        if (first) OnForm?.Invoke(form);
+                        // Run after the tick, so that a dialog the handler opens still gets ticks.
+                        if (first && OnForm != null) form.BeginInvoke(OnForm, form);
                         continue;
                     }
                     if (first) lock (Texts) Texts.Add((string)BoxForm.GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));

@@ -86,7 +86,7 @@ namespace LibraryReader.Tests
         public void TheReaderInfoIsTheSignedInReaders()
         {
             Library.UseLibrary();
-            using (new Boxes()) Library.SignIn("GV001", "giangvien");
+            Library.SignIn("GV001", "giangvien");
             frmDataProgress frm = Library.Run(FormMethods.frmLibraryReaderInfo_GetData);
 
             Assert.True(frm._submit);
@@ -98,7 +98,7 @@ namespace LibraryReader.Tests
         public void SigningOutLeavesNoReader()
         {
             string path = Library.UseLibrary();
-            using (new Boxes()) Library.SignIn();
+            Library.SignIn();
             var main = new frmMain();
             Library.Call(main, "btn_Logout_Click", null, EventArgs.Empty);
 

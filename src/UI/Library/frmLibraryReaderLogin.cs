@@ -21,6 +21,8 @@ namespace LibraryReader.UI.Library
         private TextBox txt_Password;
         private Label label2;
         private Button btn_Login;
+        private Button btn_ForgetPassword;
+        private Button btn_ExtendCardDate;
         private Panel panel1;
 
         public frmLibraryReaderLogin()
@@ -117,7 +119,7 @@ namespace LibraryReader.UI.Library
         private void btn_ForgetPassword_Click(object sender, EventArgs e)
         {
             frmLibraryReaderRequestResetPass frm = new frmLibraryReaderRequestResetPass();
-            frm._actionName = Localization.Thủ_tục_cấp_lại_mật_khẩu;
+            frm._actionName = "SENDEMAIL";
             frm.lbl_Title.Text = Localization.Yêu_Cầu_Cấp_Lại_Mật_Khẩu;
             frm.ShowDialog();
         }
@@ -126,7 +128,7 @@ namespace LibraryReader.UI.Library
         {
             // Both request buttons open the same form and differ only in action name and title.
             frmLibraryReaderRequestResetPass frm = new frmLibraryReaderRequestResetPass();
-            frm._actionName = Localization.Thủ_tục_Gia_hạn_thẻ_bạn_đọc;
+            frm._actionName = "RQEXTENDDATE";
             frm.lbl_Title.Text = Localization.Yêu_Cầu_Gia_Hạn_Thẻ_Bạn_Đọc;
             frm.ShowDialog();
         }
@@ -155,6 +157,8 @@ namespace LibraryReader.UI.Library
             this.lbl_LibraryName = new Label();
             this.btn_Close = new Button();
             this.pic_LibraryLogo = new PictureBox();
+            this.btn_ForgetPassword = new Button();
+            this.btn_ExtendCardDate = new Button();
             this.panel1 = new Panel();
             this.groupBox1.SuspendLayout();
             ((ISupportInitialize)(this.pic_LibraryLogo)).BeginInit();
@@ -268,6 +272,36 @@ namespace LibraryReader.UI.Library
             this.pic_LibraryLogo.TabIndex = 1;
             this.pic_LibraryLogo.TabStop = false;
             // 
+            // btn_ForgetPassword
+            // 
+            this.btn_ForgetPassword.Cursor = Cursors.Hand;
+            this.btn_ForgetPassword.FlatStyle = FlatStyle.Flat;
+            this.btn_ForgetPassword.Font = new Font("", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.btn_ForgetPassword.ForeColor = Color.RoyalBlue;
+            this.btn_ForgetPassword.Location = new Point(312, 334);
+            this.btn_ForgetPassword.Name = "btn_ForgetPassword";
+            this.btn_ForgetPassword.Size = new Size(164, 30);
+            this.btn_ForgetPassword.TabIndex = 4;
+            this.btn_ForgetPassword.Text = "";
+            this.btn_ForgetPassword.UseVisualStyleBackColor = true;
+            this.btn_ForgetPassword.Click += new EventHandler(this.btn_ForgetPassword_Click);
+            this.btn_ForgetPassword.KeyDown += new KeyEventHandler(this.TestKey);
+            // 
+            // btn_ExtendCardDate
+            // 
+            this.btn_ExtendCardDate.Cursor = Cursors.Hand;
+            this.btn_ExtendCardDate.FlatStyle = FlatStyle.Flat;
+            this.btn_ExtendCardDate.Font = new Font("", 9.75F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
+            this.btn_ExtendCardDate.ForeColor = Color.RoyalBlue;
+            this.btn_ExtendCardDate.Location = new Point(480, 334);
+            this.btn_ExtendCardDate.Name = "btn_ExtendCardDate";
+            this.btn_ExtendCardDate.Size = new Size(164, 30);
+            this.btn_ExtendCardDate.TabIndex = 5;
+            this.btn_ExtendCardDate.Text = "";
+            this.btn_ExtendCardDate.UseVisualStyleBackColor = true;
+            this.btn_ExtendCardDate.Click += new EventHandler(this.btn_ExtendCardDate_Click);
+            this.btn_ExtendCardDate.KeyDown += new KeyEventHandler(this.TestKey);
+            // 
             // panel1
             // 
             this.panel1.BackColor = Color.White;
@@ -275,6 +309,8 @@ namespace LibraryReader.UI.Library
             this.panel1.Controls.Add(this.lbl_LibraryName);
             this.panel1.Controls.Add(this.groupBox1);
             this.panel1.Controls.Add(this.pic_LibraryLogo);
+            this.panel1.Controls.Add(this.btn_ForgetPassword);
+            this.panel1.Controls.Add(this.btn_ExtendCardDate);
             this.panel1.Location = new Point(1, 1);
             this.panel1.Name = "panel1";
             this.panel1.Size = new Size(673, 375);

@@ -6,9 +6,7 @@ namespace VALRIVIA.UI.Resources
     public class Localization
     {
         public static string NotEnoughData => "Vui lòng nhập đầy đủ thông tin";
-        public static string Thủ_tục_cấp_lại_mật_khẩu => "Thủ tục cấp lại mật khẩu";
         public static string Yêu_Cầu_Cấp_Lại_Mật_Khẩu => "Yêu Cầu Cấp Lại Mật Khẩu";
-        public static string Thủ_tục_Gia_hạn_thẻ_bạn_đọc => "Thủ tục Gia hạn thẻ bạn đọc";
         public static string Yêu_Cầu_Gia_Hạn_Thẻ_Bạn_Đọc => "Yêu Cầu Gia Hạn Thẻ Bạn Đọc";
     }
 }
