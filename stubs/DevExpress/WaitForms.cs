@@ -115,9 +115,10 @@ namespace DevExpress.XtraSplashScreen
         public void SetWaitFormCaption(string caption) => waitForm?.SetCaption(caption);
         public void SetWaitFormDescription(string description) => waitForm?.SetDescription(description);
 
+        /// <summary>Disposed rather than closed: under Mono a form does not close while another is modal.</summary>
         public void CloseWaitForm()
         {
-            waitForm?.Close();
+            waitForm?.Dispose();
             waitForm = null;
         }
     }
