@@ -56,10 +56,13 @@ namespace LibraryReader.Tests
 
         /// <summary>
         /// A profile of the library on the service stand-in, with a new data file, loaded as
-        /// frmSelectProfile and frmMain load it. Answers the profile file's path.
+        /// frmSelectProfile and frmMain load it. Answers the profile file's path. The test's
+        /// thread then takes the awaits and WebClient events of its forms, as the program's UI
+        /// thread does.
         /// </summary>
         public static string UseLibrary()
         {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             string path = WriteProfile("Test.profile.config", "ProfileType", "LibraryReader", "PrivateKey", PrivateKey,
                 "ApiHostUrl", Service.BaseUrl, "LibraryName", "Thư viện thử");
             File.Delete(Path.Combine(SettingUtils.FOLDER_PROFILES, "test.department.config"));
@@ -83,7 +86,7 @@ namespace LibraryReader.Tests
             var frm = new frmDataProgress();
             set?.Invoke(frm);
             frm.CallMethod(method);
-            using (new Boxes()) frm.ShowDialog();
+            using (Boxes.Current == null ? new Boxes() : null) frm.ShowDialog();
             return frm;
         }
 
@@ -128,8 +131,12 @@ namespace LibraryReader.Tests
         public DialogResult Answer = DialogResult.OK;
         public Action<Form> OnForm;
 
+        /// <summary>The boxes of the test under way, if any: only one answers at a time.</summary>
+        public static Boxes Current;
+
         public Boxes()
         {
+            Current = this;
             timer.Tick += (sender, e) =>
             {
                 Form[] open;
@@ -151,6 +158,10 @@ namespace LibraryReader.Tests
             timer.Start();
         }
 
-        public void Dispose() => timer.Dispose();
+        public void Dispose()
+        {
+            timer.Dispose();
+            Current = null;
+        }
     }
 }

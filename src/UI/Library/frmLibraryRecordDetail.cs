@@ -308,7 +308,7 @@ namespace LibraryReader.UI.Library
                 _download_DocumentCode = documentCode;
 
                 var download = await CommonFunctions.DownloadFile(dlnBook.DownloadUrl, _NewFilePath);
-                if (download != "")
+                if (download != "success")
                 {
                     ValriviaMessage.ShowError(download);
                     CloseSplashScreen();
@@ -419,13 +419,13 @@ namespace LibraryReader.UI.Library
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Đang tải sách");
 
+                _download_Book = dlnBook;
+                _download_NewBookID = NewBookID;
+                _download_DocumentCode = documentCode;
+
                 webClient = new WebClient();
                 webClient.DownloadProgressChanged += WebClient_DownloadProgressChanged;
                 webClient.DownloadFileAsync(new Uri(dlnBook.DownloadUrl), _NewFilePath);
-
-                DownloadBookCover(NewBookID);
-                SaveNewBook(NewBookID, documentCode, dlnBook);
-                UpdateBookStatus();
 
                 ValriviaMessage.ShowSuccess("Kiểm tra thư viện đọc để mở học liệu !");
             }
