@@ -26,7 +26,8 @@ namespace LibraryReader
                 CommonFunctions.Grid_InitColumn(1, "Author", "Tác giả", 160, false, DevAlign.Left),
                 CommonFunctions.Grid_InitColumn(2, "PublishYear", "Năm XB", 60, false, DevAlign.Center),
                 CommonFunctions.Grid_InitColumn(3, "RecordGroupName", "Bộ sưu tập", 120, false, DevAlign.Left) });
-            FillLookUp(lue_Sort, SettingUtils.DicOfBookSorts(), "Name", "ID", SettingUtils.DicOfBookSorts()[0].ID);
+            List<LibBookSort> sorts = SettingUtils.DicOfBookSorts();
+            FillLookUp(lue_Sort, sorts, "Name", "ID", sorts[0].ID);
         }
 
         public void UpdateMessage(string message, Color color)

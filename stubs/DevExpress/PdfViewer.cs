@@ -17,13 +17,6 @@ namespace DevExpress.XtraPdfViewer
         public string Password { get; set; }
     }
 
-    public class PdfCurrentPageChangedEventArgs : EventArgs
-    {
-        internal PdfCurrentPageChangedEventArgs(int pageNumber) { PageNumber = pageNumber; }
-
-        public int PageNumber { get; }
-    }
-
     public class PdfViewer : Control
     {
         readonly Button previous = new Button { Text = "<", Dock = DockStyle.Left, Width = 40 };
@@ -50,12 +43,12 @@ namespace DevExpress.XtraPdfViewer
         public event EventHandler<PdfPasswordRequestedEventArgs> PasswordRequested;
 
         /// <summary>Raised when the current page changes, including to page 1 when a document opens.</summary>
-        public event EventHandler<PdfCurrentPageChangedEventArgs> CurrentPageChanged;
+        public event EventHandler CurrentPageChanged;
 
         /// <summary>The open document's path, or null when none is open.</summary>
-        public string DocumentFilePath { get; private set; }
+        string DocumentFilePath { get; set; }
 
-        public int PageCount { get; private set; }
+        int PageCount { get; set; }
 
         /// <summary>The 1-based current page (0 with no document); a set value is kept within 1..PageCount.</summary>
         public int CurrentPageNumber
@@ -67,7 +60,7 @@ namespace DevExpress.XtraPdfViewer
                 if (DocumentFilePath == null || page == currentPage) return;
                 currentPage = page;
                 UpdateView();
-                CurrentPageChanged?.Invoke(this, new PdfCurrentPageChangedEventArgs(page));
+                CurrentPageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -95,7 +88,7 @@ namespace DevExpress.XtraPdfViewer
             CurrentPageNumber = 1;
         }
 
-        public void CloseDocument()
+        void CloseDocument()
         {
             DocumentFilePath = null;
             PageCount = 0;

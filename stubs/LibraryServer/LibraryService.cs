@@ -38,14 +38,13 @@ namespace LibraryServer
 #pragma warning restore CS0649
 
     /// <summary>Serves the MyOPAC endpoints from folder/data.json and the files in folder/files.</summary>
-    public class LibraryService : IDisposable
+    public class LibraryService
     {
         const string Api = "/api/MyOPAC/";
         const StringComparison IC = StringComparison.OrdinalIgnoreCase;
         readonly string folder;
         readonly Data data;
         readonly Dictionary<string, string> tokens = new Dictionary<string, string>(); // token -> card number
-        HttpListener listener;
 
         /// <summary>Requests sent through EbookRequest/Send (lock the list while reading it from another thread).</summary>
         public List<EbookRequest> Requests { get; } = new List<EbookRequest>();
@@ -60,28 +59,20 @@ namespace LibraryServer
 
         public void Start(int port)
         {
-            var l = listener = new HttpListener();
-            l.Prefixes.Add("http://localhost:" + port + "/");
-            l.Start();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://localhost:" + port + "/");
+            listener.Start();
             BaseUrl = "http://localhost:" + port;
             new Thread(() =>
             {
                 while (true)
                 {
                     HttpListenerContext ctx;
-                    try { ctx = l.GetContext(); } catch { return; }
+                    try { ctx = listener.GetContext(); } catch { return; }
                     ThreadPool.QueueUserWorkItem(_ => Handle(ctx));
                 }
             }) { IsBackground = true }.Start();
         }
-
-        public void Stop()
-        {
-            try { listener?.Close(); } catch { }
-            listener = null;
-        }
-
-        public void Dispose() => Stop();
 
         void Handle(HttpListenerContext c)
         {

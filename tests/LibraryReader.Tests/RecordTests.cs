@@ -21,6 +21,9 @@ namespace LibraryReader.Tests
 
         static PdfViewer Pages(frmPdfViewer viewer) => Library.Field<PdfViewer>(Library.Field<uctPdfViewer>(viewer, "uctPdfViewer1"), "pdfViewer1");
 
+        /// <summary>The viewer's "page N / M" line, empty while no document is open.</summary>
+        static string PageLine(frmPdfViewer viewer) => Library.Field<Label>(Pages(viewer), "pageLabel").Text;
+
         [Fact]
         public void ARecordsDetailAndPreviewLinkComeFromTheService()
         {
@@ -51,13 +54,13 @@ namespace LibraryReader.Tests
                 boxes.OnForm = form =>
                 {
                     if (!(form is frmPdfViewer viewer)) return;
-                    Library.Pump(() => Pages(viewer).PageCount > 0);
-                    shown = viewer.Text + ": " + Path.GetFileName(Pages(viewer).DocumentFilePath) + " " + Pages(viewer).PageCount;
+                    Library.Pump(() => PageLine(viewer) != "");
+                    shown = viewer.Text + ": " + PageLine(viewer);
                     viewer.Close();
                 };
                 Library.Call(frm, "btn_OpenDemo_Click", null, EventArgs.Empty);
             }
-            Assert.Equal("Giáo trình Toán cao cấp: preview-1001.pdf 2", shown);
+            Assert.Equal("Giáo trình Toán cao cấp: page 1 / 2", shown);
         }
 
         [Fact]
@@ -162,7 +165,7 @@ namespace LibraryReader.Tests
             Library.Call(books, "tlv_Data_DoubleClick", null, EventArgs.Empty);
             frmPdfViewer viewer = Application.OpenForms.OfType<frmPdfViewer>().Last(v => v.Visible);
             Assert.Equal("Sach B", viewer.Text);
-            Assert.Equal(4, Pages(viewer).PageCount);
+            Assert.Equal("page 1 / 4", PageLine(viewer));
             viewer.Close();
             host.Close();
         }
@@ -176,7 +179,7 @@ namespace LibraryReader.Tests
 
             var viewer = new frmPdfViewer();
             viewer.OpenLibraryBook(book, book.Title);
-            Assert.Equal(3, Pages(viewer).CurrentPageNumber);
+            Assert.Equal("page 3 / 4", PageLine(viewer));
 
             Pages(viewer).CurrentPageNumber = 4;
             Assert.Equal(4, new LibraryReaderProfile(path).Data_BookReadings_GetReadingPage(book.BookID));
