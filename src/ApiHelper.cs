@@ -27,7 +27,7 @@ namespace LibraryReader
                 StringContent httpContent = new StringContent(myContent);
 
                 httpContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
-                httpContent.Headers.Add("Authorization", SettingUtils.ACCOUNT_TOKEN);
+                client.DefaultRequestHeaders.TryAddWithoutValidation("Authorization", SettingUtils.ACCOUNT_TOKEN);
                 // .Result blocks the calling thread until the post completes; the await calls
                 // after it only run once the response is already in hand.
                 HttpResponseMessage rp = client.PostAsync(endpoint, httpContent).Result;
@@ -78,8 +78,9 @@ namespace LibraryReader
             request.RequestFormat = DataFormat.Json;
 
             IRestResponse response = client.Execute(request);
-            // The status code is never checked, so an error body is deserialized as T just like a
-            // success body.
+            // As in Post, only 200 counts as success; otherwise the transport's error or the
+            // response body is thrown as the message.
+            if (response.StatusCode != HttpStatusCode.OK) throw new Exception(response.ErrorMessage ?? response.Content);
             T d = JsonConvert.DeserializeObject<T>(response.Content);
             return d;
         }
@@ -94,9 +95,10 @@ namespace LibraryReader
             // address.
             var request = new RestRequest("integration", Method.GET);
             
-            var bytes = client.DownloadData(request);
+            IRestResponse response = client.Execute(request);
+            if (response.StatusCode != HttpStatusCode.OK) throw new Exception(response.ErrorMessage ?? response.Content);
             // Overwrites any existing file at saveFile.
-            File.WriteAllBytes(saveFile, bytes);
+            File.WriteAllBytes(saveFile, response.RawBytes);
         }
     }
 }

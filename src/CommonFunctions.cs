@@ -513,6 +513,8 @@ namespace LibraryReader
 
             Stream s = new MemoryStream();
             thumbnail.Save(s, info[1], encoderParameters);
+            graphic.Dispose();
+            thumbnail.Dispose();
 
             return System.Drawing.Image.FromStream(s);
         }
@@ -571,8 +573,8 @@ namespace LibraryReader
                         resizeRatio = ratioX < ratioY ? ratioX : ratioY;
                     }
 
-                    bmp = new Bitmap(bmp, (int)(bmp.Width * resizeRatio), (int)(bmp.Height * resizeRatio));
-                    return bmp;
+                    using (bmp)
+                        return new Bitmap(bmp, (int)(bmp.Width * resizeRatio), (int)(bmp.Height * resizeRatio));
                 }
             }
         }
@@ -585,8 +587,8 @@ namespace LibraryReader
         /// <returns></returns>
         public static System.Drawing.Image GetImageFromFile(Size ImageSize, string FilePath)
         {
-            var bitmap = System.Drawing.Image.FromFile(FilePath);
-            return ResizeImage(bitmap, ImageSize.Width);
+            using (var bitmap = System.Drawing.Image.FromFile(FilePath))
+                return ResizeImage(bitmap, ImageSize.Width);
         }
 
         /// <summary>
@@ -685,7 +687,7 @@ namespace LibraryReader
             }
             catch { }
 
-            return value;
+            return valueProcessed;
         }
 
         /// <summary>
@@ -704,7 +706,7 @@ namespace LibraryReader
                     firstChar = valueProcessed.Substring(valueProcessed.Length - 1, 1);
                     if (firstChar == "\t" || firstChar == "\r" || firstChar == "\n" || firstChar == " " || firstChar == "" || firstChar == "," || firstChar == "." || firstChar == ";")
                         valueProcessed = valueProcessed.Substring(0, valueProcessed.Length - 1);
-                    else return valueProcessed;
+                    else break;
                 }
             }
             catch { }

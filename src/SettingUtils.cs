@@ -37,9 +37,9 @@ namespace LibraryReader
 			string HardwareID = string.Empty;
 			try
 			{
-				// The query selects only SerialNumber, yet Index, Signature and BytesPerSector are
-				// read below; any failure leaves the id empty because the catch swallows it.
-				ManagementObjectSearcher DiskDriveInfo = new ManagementObjectSearcher("SELECT SerialNumber FROM Win32_DiskDrive");
+				// The query selects every property read below; any failure leaves the id empty
+				// because the catch swallows it.
+				ManagementObjectSearcher DiskDriveInfo = new ManagementObjectSearcher("SELECT Index, SerialNumber, Signature, BytesPerSector FROM Win32_DiskDrive");
 				foreach (ManagementObject DriveMo in DiskDriveInfo.Get())
 				{
 					if (DriveMo["Index"].ToString() == "0")
@@ -71,9 +71,10 @@ namespace LibraryReader
 				{
 					try
 					{
-						// The port is 443 when the URL text contains "https", otherwise 80; the
-						// URL string itself is passed as the host name to Connect.
-						client.Connect(_libraryReaderProfile.ApiHostUrl, _libraryReaderProfile.ApiHostUrl.ToLower().Contains("https") ? 443 : 80);
+						// The host and port come from the URL: its own port, else 443 for https
+						// and 80 for http.
+						Uri uri = new Uri(_libraryReaderProfile.ApiHostUrl);
+						client.Connect(uri.Host, uri.Port);
 						return true;
 					}
 					catch (Exception ex)

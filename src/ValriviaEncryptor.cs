@@ -46,9 +46,9 @@ namespace LibraryReader
                 byte[] dataByteArray = System.Text.Encoding.UTF8.GetBytes(text);
                 return Convert.ToBase64String(des.TransformFinalBlock(dataByteArray, 0, dataByteArray.Length));
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                return string.Empty;
             }
         }
 
@@ -78,9 +78,9 @@ namespace LibraryReader
                 byte[] plainText = r_key.CreateDecryptor().TransformFinalBlock(keyBytes, 0, keyBytes.Length);
                 return System.Text.Encoding.UTF8.GetString(plainText);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return ex.Message;
+                return string.Empty;
             }
         }
     }

@@ -345,9 +345,7 @@ namespace LibraryReader
                 }
                 SettingUtils._dsLibraryDics.Tables.Add(dtCurriculums);
 
-                // _submit is taken from _LibReaderInfo, not from info, so after a successful
-                // dictionary load it reflects whatever reader info the form already holds.
-                _submit = _LibReaderInfo.Success;
+                _submit = info.Success;
             }
             catch (Exception ex)
             {
@@ -385,10 +383,7 @@ namespace LibraryReader
         {
             try
             {
-                // _submit is set to true whenever the call does not throw. Login success is not
-                // read from any returned result here.
-                await LibraryReaderApi.MyOPAC_LoginReader(_str1, _str2);
-                _submit = true;
+                _submit = await LibraryReaderApi.MyOPAC_LoginReader(_str1, _str2);
             }
             catch (Exception ex)
             {

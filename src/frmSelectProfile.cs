@@ -39,7 +39,7 @@ namespace LibraryReader
 
 
             }
-            catch { }
+            catch (Exception ex) { ValriviaMessage.ShowError(ex.Message); }
         }
 
         /// <summary>
@@ -58,22 +58,21 @@ namespace LibraryReader
 
                 if (ProfileCode == ProfileTypes.BBookReader.ToString())
                 {
-                    // The default profile is replaced first. If the typed profile then throws, the
-                    // catch swallows it and the dialog stays open with the default already
-                    // changed.
-                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
+                    // The typed profile is loaded first, so if it throws, the default profile is
+                    // left unchanged, the error is shown and the dialog stays open.
                     SettingUtils._bbookReaderProfile = new BBookReaderProfile(ProFileFileName);
+                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
                 }
                 else if (ProfileCode == ProfileTypes.LibraryReader.ToString())
                 {
-                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
                     SettingUtils._libraryReaderProfile = new LibraryReaderProfile(ProFileFileName);
+                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
                 }
                 // An unrecognised profile code also reaches this line, so the dialog closes
                 // without loading anything.
                 this.Close();
             }
-            catch { }
+            catch (Exception ex) { ValriviaMessage.ShowError(ex.Message); }
         }
 
         private void grv_Data_DoubleClick(object sender, EventArgs e)

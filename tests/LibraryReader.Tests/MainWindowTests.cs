@@ -25,7 +25,7 @@ namespace LibraryReader.Tests
         public void TheLibraryListsFillTheOlogyAndCurriculumFilters()
         {
             Library.UseLibrary();
-            Library.Run(FormMethods.frmMain_GetLibraryDics);
+            Assert.True(Library.Run(FormMethods.frmMain_GetLibraryDics)._submit);
 
             Assert.Equal(6, SettingUtils._dsLibraryDics.Tables.Count);
             Assert.Equal(new[] { "-1", "CNTT", "XH", "TOAN" }, SettingUtils.DicOfOlogies(0, true).Select(o => o.OlogyID));
@@ -41,6 +41,14 @@ namespace LibraryReader.Tests
 
             Assert.True(frm._submit);
             Assert.Equal(new[] { 1, 2 }, frm._LibRecordGroups.Select(g => g.ID));
+
+            // A host that answers every call with an error status: its answer is shown, not parsed.
+            SettingUtils._libraryReaderProfile.ApiHostUrl = Library.Service.BaseUrl + "/v0";
+            using (var boxes = new Boxes())
+            {
+                Assert.False(Library.Run(FormMethods.frmLibrarySelectRecordGroup_GetData)._submit);
+                Assert.Equal(new[] { "Not found" }, boxes.Texts);
+            }
         }
 
         [Fact]

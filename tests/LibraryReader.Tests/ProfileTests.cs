@@ -63,11 +63,15 @@ namespace LibraryReader.Tests
         }
 
         [Fact]
-        public void MissingSettingsOtherCardsBooksAndUnreadBooks()
+        public void MissingSettingsAnotherKeysTokenOtherCardsBooksAndUnreadBooks()
         {
-            Library.UseLibrary();
+            string path = Library.UseLibrary();
             LibraryReaderProfile profile = SettingUtils._libraryReaderProfile;
             Assert.Equal(string.Empty, profile.LibraryLogoUrl);
+
+            profile.Data_Reader_Insert(new LibReader { CardNumber = "SV001", Token = "token-1" });
+            Library.WriteProfile("Test.profile.config", "ProfileType", "LibraryReader", "PrivateKey", "another-key");
+            Assert.Equal(string.Empty, new LibraryReaderProfile(path).Data_Reader_Get().Token);
 
             profile._currentReader = new LibReader { CardNumber = "SV001" };
             profile.Data_Book_InsertNew(new LibLocalBook { BookID = "20260103080000", RecordDocumentCode = "TL1001", Title = "Sách C" });

@@ -41,7 +41,7 @@ namespace LibraryReader.Tests
             string path = Library.UseLibrary();
             using (var boxes = new Boxes())
             {
-                Library.SignIn("SV001", "sai-mat-khau");
+                Assert.False(Library.SignIn("SV001", "sai-mat-khau")._submit);
                 Assert.Equal(new[] { "Số thẻ hoặc mật khẩu không đúng" }, boxes.Texts);
             }
 
