@@ -100,8 +100,10 @@ namespace LibraryReader.Tests
             {
                 Library.FocusRow(Library.Field<GridControl>(frm, "gct_Files"), row => ((DataRowView)row)["MA_TAI_LIEU"].Equals("TL1005"));
                 Library.Call(frm, "ButtonDownload_ButtonClick", null, null);
+                Assert.Empty(boxes.Texts);
                 Library.Pump(() => frm._submit);
                 Library.Pump(() => false, 1);
+                Assert.Equal(new[] { "Kiểm tra thư viện đọc để mở học liệu !" }, boxes.Texts);
             }
             frm.Close();
 

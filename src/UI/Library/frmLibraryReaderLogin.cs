@@ -31,14 +31,15 @@ namespace LibraryReader.UI.Library
         }
         private void frmLibraryReaderLogin_Load(object sender, EventArgs e)
         {
-            // Any failure here is swallowed. Because one try covers both steps, a logo error also
-            // skips setting the library name.
+            // The library name is set first, so a logo error does not skip it; a failed or
+            // unreadable logo puts the built-in default image back.
             try
             {
+                if (!string.IsNullOrEmpty(SettingUtils._libraryReaderProfile.LibraryName))
+                    lbl_LibraryName.Text = SettingUtils._libraryReaderProfile.LibraryName;
                 if (!string.IsNullOrEmpty(SettingUtils._libraryReaderProfile.LibraryLogoUrl))
                 {
-                    // Cleared before the download, so a failed or unreadable logo leaves the box
-                    // empty instead of the built-in default image.
+                    // Cleared before the download; the catch below puts the default back.
                     pic_LibraryLogo.Image = null;
                     // This download runs on the UI thread, so the window waits until the server
                     // responds or the request fails.
@@ -51,10 +52,8 @@ namespace LibraryReader.UI.Library
                         }
                     }
                 }
-                if (!string.IsNullOrEmpty(SettingUtils._libraryReaderProfile.LibraryName))
-                    lbl_LibraryName.Text = SettingUtils._libraryReaderProfile.LibraryName;
             }
-            catch { }
+            catch { pic_LibraryLogo.Image = global::LibraryReader.Properties.Resources.zl_64; }
         }
         private void btn_Close_Click(object sender, EventArgs e)
         {
@@ -84,6 +83,7 @@ namespace LibraryReader.UI.Library
                     if (!SettingUtils._libraryReaderProfile._currentReader.IsNew)
                         this.Close();
                 }
+                frm.Dispose();
             }
             catch (Exception ex)
             {

@@ -73,8 +73,9 @@ namespace LibraryReader.UI.Library
                 // stays open so the entries can be corrected.
                 if (frm._submit)
                     Close();
+                frm.Dispose();
             }
-            catch { }
+            catch (Exception ex) { ValriviaMessage.ShowError(ex.Message); }
         }
 
         private void btn_Return_Click(object sender, EventArgs e)

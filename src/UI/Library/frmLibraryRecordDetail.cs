@@ -61,7 +61,7 @@ namespace LibraryReader.UI.Library
                     loadTableOfDocuments();
                 }
             }
-            catch { }
+            catch (Exception ex) { ValriviaMessage.ShowError(ex.Message); }
         }
 
         private void DisplayBookContent()
@@ -70,7 +70,7 @@ namespace LibraryReader.UI.Library
             {
                 if (!_book.Success) return;
 
-                string html = "<div class=\"tomtat\"><p class=\"book-cover\"><img src=\"" + WebUtility.HtmlEncode(_book.CoverUrl) + "\" alt=\"" + WebUtility.HtmlEncode(_book.Title2) + "\"</p>";
+                string html = "<div class=\"tomtat\"><p class=\"book-cover\"><img src=\"" + WebUtility.HtmlEncode(_book.CoverUrl) + "\" alt=\"" + WebUtility.HtmlEncode(_book.Title2) + "\"></p>";
 
                 string CreatedBy = String.Empty;
                 foreach (var no in _book.Author)
@@ -182,7 +182,7 @@ namespace LibraryReader.UI.Library
                 CommonFunctions.Grid_ConfigDevGridColumn(grv_Files, "KHOI_LUONG", "Size", 50, false, true, DevAlign.Center);
                 CommonFunctions.Grid_AddButton(grv_Files, ButtonDownload, string.Empty, 50, true);
             }
-            catch { }
+            catch (Exception ex) { ValriviaMessage.ShowError(ex.Message); }
         }
 
         private async Task<string> DownloadBookCover(string bookId)
@@ -196,7 +196,7 @@ namespace LibraryReader.UI.Library
             }
         }
 
-        private void SaveNewBook(string bookId, string RecordDocumentCode, LibDownloadBook dlnBook)
+        private bool SaveNewBook(string bookId, string RecordDocumentCode, LibDownloadBook dlnBook)
         {
             try
             {
@@ -219,10 +219,12 @@ namespace LibraryReader.UI.Library
                 };
 
                 SettingUtils._libraryReaderProfile.Data_Book_InsertNew(book);
+                return true;
             }
             catch (Exception ex)
             {
                 ValriviaMessage.ShowError(ex.Message);
+                return false;
             }
         }
 
@@ -317,7 +319,7 @@ namespace LibraryReader.UI.Library
 
                 CloseSplashScreen();
 
-                SaveNewBook(_download_NewBookID, _download_DocumentCode, _download_Book);
+                if (!SaveNewBook(_download_NewBookID, _download_DocumentCode, _download_Book)) return;
                 var coverDownloaded = await DownloadBookCover(_download_NewBookID);
 
                 UpdateBookStatus();
@@ -341,12 +343,14 @@ namespace LibraryReader.UI.Library
                 {
                     CloseSplashScreen();
 
-                    SaveNewBook(_download_NewBookID, _download_DocumentCode, _download_Book);
+                    if (!SaveNewBook(_download_NewBookID, _download_DocumentCode, _download_Book)) return;
                     DownloadBookCover(_download_NewBookID);
 
                     UpdateBookStatus();
                     frmMain.me.UpdateMessage("Tải sách hoàn tất: " + _book.Title, System.Drawing.Color.Green);
                     _submit = true;
+
+                    ValriviaMessage.ShowSuccess("Kiểm tra thư viện đọc để mở học liệu !");
                 }
             }
             catch
@@ -414,7 +418,7 @@ namespace LibraryReader.UI.Library
 
                 string NewBookID = CommonFunctions.GetIDByDate(DateTime.Now);
 
-                string _NewFilePath = Path.Combine(SettingUtils.DOCUMENT_PATH, NewBookID + "." + _book.File_Type);
+                string _NewFilePath = Path.Combine(SettingUtils.DOCUMENT_PATH, NewBookID + "." + drv["EXT_CODE"]);
 
                 splashScreenManager1.ShowWaitForm();
                 splashScreenManager1.SetWaitFormCaption("Đang tải sách");
@@ -426,8 +430,6 @@ namespace LibraryReader.UI.Library
                 webClient = new WebClient();
                 webClient.DownloadProgressChanged += WebClient_DownloadProgressChanged;
                 webClient.DownloadFileAsync(new Uri(dlnBook.DownloadUrl), _NewFilePath);
-
-                ValriviaMessage.ShowSuccess("Kiểm tra thư viện đọc để mở học liệu !");
             }
             catch(Exception ex)
             {
