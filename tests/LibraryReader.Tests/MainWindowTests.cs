@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LibraryReader.Tests
 {
-    /// <summary>The start and the jobs that frmMain starts (jobs 1, 3, 5, 8, 9, 10, 11).</summary>
+    /// <summary>The start and what the main window starts.</summary>
     public class MainWindowTests
     {
         [Fact]

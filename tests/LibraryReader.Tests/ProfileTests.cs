@@ -9,7 +9,7 @@ using Xunit;
 
 namespace LibraryReader.Tests
 {
-    /// <summary>Choosing a profile and keeping the reader's data (jobs 2 and 16).</summary>
+    /// <summary>Choosing a profile and keeping the reader's data.</summary>
     public class ProfileTests
     {
         [Fact]

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace LibraryReader.Tests
 {
-    /// <summary>A record, its preview, its download, my books and reading (jobs 12 to 16).</summary>
+    /// <summary>A record, its preview, its download, my books and reading.</summary>
     public class RecordTests
     {
         static string ServiceFile(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files", name);

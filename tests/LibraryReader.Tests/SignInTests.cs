@@ -6,7 +6,7 @@ using Xunit;
 
 namespace LibraryReader.Tests
 {
-    /// <summary>Signing in, a new password, a longer card (jobs 4, 6, 7).</summary>
+    /// <summary>Signing in, a new password, a longer card.</summary>
     public class SignInTests
     {
         [Fact]
