@@ -34,17 +34,17 @@ namespace LibraryReader
                     len = saltBytes.Length;
                 }
                 Array.Copy(keyBytes, saltBytes, len);
-                RijndaelManaged r_key = new RijndaelManaged();
-                r_key.Mode = CipherMode.CBC;
-                r_key.Padding = PaddingMode.PKCS7;
-                r_key.KeySize = 128;
-                r_key.BlockSize = 128;
-                r_key.Key = saltBytes;
-                r_key.IV = saltBytes;
+                RijndaelManaged rijndael = new RijndaelManaged();
+                rijndael.Mode = CipherMode.CBC;
+                rijndael.Padding = PaddingMode.PKCS7;
+                rijndael.KeySize = 128;
+                rijndael.BlockSize = 128;
+                rijndael.Key = saltBytes;
+                rijndael.IV = saltBytes;
 
-                ICryptoTransform des = r_key.CreateEncryptor();
+                ICryptoTransform encryptor = rijndael.CreateEncryptor();
                 byte[] dataByteArray = System.Text.Encoding.UTF8.GetBytes(text);
-                return Convert.ToBase64String(des.TransformFinalBlock(dataByteArray, 0, dataByteArray.Length));
+                return Convert.ToBase64String(encryptor.TransformFinalBlock(dataByteArray, 0, dataByteArray.Length));
             }
             catch (Exception)
             {
@@ -52,13 +52,13 @@ namespace LibraryReader
             }
         }
 
-        public string DecryptText(string publickey)
+        public string DecryptText(string encryptedText)
         {
-            if (string.IsNullOrEmpty(publickey))
+            if (string.IsNullOrEmpty(encryptedText))
                 return string.Empty;
             try
             {
-                var keyBytes = Convert.FromBase64String(publickey);
+                var encryptedBytes = Convert.FromBase64String(encryptedText);
                 var privatekeyBytes = Encoding.UTF8.GetBytes(_privateKey);
                 var saltBytes = Encoding.UTF8.GetBytes(_salt);
                 int len = privatekeyBytes.Length;
@@ -67,15 +67,15 @@ namespace LibraryReader
                     len = saltBytes.Length;
                 }
                 Array.Copy(privatekeyBytes, saltBytes, len);
-                RijndaelManaged r_key = new RijndaelManaged();
-                r_key.Mode = CipherMode.CBC;
-                r_key.Padding = PaddingMode.PKCS7;
-                r_key.KeySize = 128;
-                r_key.BlockSize = 128;
-                r_key.Key = saltBytes;
-                r_key.IV = saltBytes;
+                RijndaelManaged rijndael = new RijndaelManaged();
+                rijndael.Mode = CipherMode.CBC;
+                rijndael.Padding = PaddingMode.PKCS7;
+                rijndael.KeySize = 128;
+                rijndael.BlockSize = 128;
+                rijndael.Key = saltBytes;
+                rijndael.IV = saltBytes;
 
-                byte[] plainText = r_key.CreateDecryptor().TransformFinalBlock(keyBytes, 0, keyBytes.Length);
+                byte[] plainText = rijndael.CreateDecryptor().TransformFinalBlock(encryptedBytes, 0, encryptedBytes.Length);
                 return System.Text.Encoding.UTF8.GetString(plainText);
             }
             catch (Exception)
