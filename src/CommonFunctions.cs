@@ -72,7 +72,7 @@ namespace LibraryReader
                         else if (formatExportStr.Contains(TextFormat))
                             grv_Data.ExportToText(saveFileDialog.FileName);
 
-                        ValriviaMessage.ShowSuccess(RecorarDataIsSuccessfully);
+                        ValriviaMessage.ShowSuccess(ExportDataIsSuccessfully);
                         OpenFile(saveFileDialog.FileName);
                     }
                 }

@@ -22,6 +22,6 @@ namespace LibraryReader
         public const string TextFormat = ".txt";
 
         public const string Export = "Chọn đường dẫn chứa file dữ liệu xuất ra";
-        public const string RecorarDataIsSuccessfully = "Xuất dữ liệu thành công. Hệ thống sẽ mở file dữ liệu này lên cho bạn xem";
+        public const string ExportDataIsSuccessfully = "Xuất dữ liệu thành công. Hệ thống sẽ mở file dữ liệu này lên cho bạn xem";
     }
 }

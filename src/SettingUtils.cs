@@ -178,13 +178,13 @@ namespace LibraryReader
 					foreach (DataRow drSrc in ds.Tables[dt.TableName].Rows)
 					{
 						DataRow drNewDest = dt.NewRow();
-						foreach (DataColumn clumn in dt.Columns)
+						foreach (DataColumn column in dt.Columns)
 						{
-							if (!ds.Tables[dt.TableName].Columns.Contains(clumn.ColumnName)) continue;
+							if (!ds.Tables[dt.TableName].Columns.Contains(column.ColumnName)) continue;
 							// Boolean columns accept "true" or "1" in any case as true; anything
 							// else becomes false.
-							if (clumn.DataType == typeof(bool)) drNewDest[clumn.ColumnName] = (drSrc[clumn.ColumnName].ToString().ToLower() == "true" || drSrc[clumn.ColumnName].ToString().ToLower() == "1") ? true : false;
-							else drNewDest[clumn.ColumnName] = drSrc[clumn.ColumnName];
+							if (column.DataType == typeof(bool)) drNewDest[column.ColumnName] = (drSrc[column.ColumnName].ToString().ToLower() == "true" || drSrc[column.ColumnName].ToString().ToLower() == "1") ? true : false;
+							else drNewDest[column.ColumnName] = drSrc[column.ColumnName];
 						}
 						dt.Rows.Add(drNewDest);
 					}
@@ -451,7 +451,7 @@ namespace LibraryReader
 
 		#region 
 
-		public static List<LibRecordGroupType> DicOfLibReordGroupTypes()
+		public static List<LibRecordGroupType> DicOfLibRecordGroupTypes()
 		{
 			List<LibRecordGroupType> lstReturn = new List<LibRecordGroupType>();
 			lstReturn.Add(new LibRecordGroupType() { ID = 1, Name = "LoaiHinh1" });

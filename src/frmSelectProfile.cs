@@ -54,19 +54,19 @@ namespace LibraryReader
                 if (row == null) return;
 
                 string ProfileCode = row["Profile_Code"].ToString();
-                string ProFileFileName = Path.Combine(SettingUtils.FOLDER_PROFILES, row["FileName"].ToString());
+                string ProfileFileName = Path.Combine(SettingUtils.FOLDER_PROFILES, row["FileName"].ToString());
 
                 if (ProfileCode == ProfileTypes.BBookReader.ToString())
                 {
                     // The typed profile is loaded first, so if it throws, the default profile is
                     // left unchanged, the error is shown and the dialog stays open.
-                    SettingUtils._bbookReaderProfile = new BBookReaderProfile(ProFileFileName);
-                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
+                    SettingUtils._bbookReaderProfile = new BBookReaderProfile(ProfileFileName);
+                    SettingUtils._defaultProfile = new DefaultProfile(ProfileFileName);
                 }
                 else if (ProfileCode == ProfileTypes.LibraryReader.ToString())
                 {
-                    SettingUtils._libraryReaderProfile = new LibraryReaderProfile(ProFileFileName);
-                    SettingUtils._defaultProfile = new DefaultProfile(ProFileFileName);
+                    SettingUtils._libraryReaderProfile = new LibraryReaderProfile(ProfileFileName);
+                    SettingUtils._defaultProfile = new DefaultProfile(ProfileFileName);
                 }
                 // An unrecognised profile code also reaches this line, so the dialog closes
                 // without loading anything.
