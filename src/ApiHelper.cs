@@ -58,8 +58,7 @@ namespace LibraryReader
             // response body as the message.
             if (restResponse.StatusCode == HttpStatusCode.OK)
             {
-                T d = JsonConvert.DeserializeObject<T>(restResponse.Content);
-                return d;
+                return JsonConvert.DeserializeObject<T>(restResponse.Content);
             }
             else
             {
@@ -81,8 +80,7 @@ namespace LibraryReader
             // As in Post, only 200 counts as success; otherwise the transport's error or the
             // response body is thrown as the message.
             if (response.StatusCode != HttpStatusCode.OK) throw new Exception(response.ErrorMessage ?? response.Content);
-            T d = JsonConvert.DeserializeObject<T>(response.Content);
-            return d;
+            return JsonConvert.DeserializeObject<T>(response.Content);
         }
 
         public static void downloadFile(string url, string saveFile)

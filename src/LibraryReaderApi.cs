@@ -108,9 +108,8 @@ namespace LibraryReader
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string MyOPAC_Book_Demo(string RecordID)
         {
-            LibBookTitle Result = new LibBookTitle();
             string URI = SettingUtils._libraryReaderProfile.ApiHostUrl + ApiContants.MyOPAC_Book_Demo + RecordID;
-            Result = ApiHelper.SendRequest<LibBookTitle>(URI);
+            LibBookTitle Result = ApiHelper.SendRequest<LibBookTitle>(URI);
             // On failure an empty string is returned in place of a preview link, so callers can
             // test for an empty result.
             if (!Result.Success) { ValriviaMessage.ShowError(Result.Message); return string.Empty; }
@@ -130,8 +129,6 @@ namespace LibraryReader
             string subject,
             string year)
         {
-            List<LibBookTitle> List = new List<LibBookTitle>();
-
             Dictionary<string, string> Body = new Dictionary<string, string>();
             Body.Add("any", any);
             Body.Add("title", title);
@@ -143,7 +140,7 @@ namespace LibraryReader
             // inventory, ebook flag and paging ride on the query string, e.g. index=0&count=20 for
             // the first page of twenty.
             string URI = SettingUtils._libraryReaderProfile.ApiHostUrl + ApiContants.MyOPAC_Book_SearchOpac + "?recordgroup=" + recordgroup.ToString() + "&inventory=" + inventory.ToString() + "&ebook=" + (ebook ? "true" : "false") + "&index=" + index.ToString() + "&count=" + count.ToString();
-            List = await ApiHelper.Post<List<LibBookTitle>>(URI, Body);
+            List<LibBookTitle> List = await ApiHelper.Post<List<LibBookTitle>>(URI, Body);
 
             // An empty list is read as a failed call and shows the generic error; otherwise the
             // first element carries the call's success flag and message for the whole list.
@@ -171,8 +168,6 @@ namespace LibraryReader
             string OlogyID,
             string CurriculumID)
         {
-            List<LibBookTitle> List = new List<LibBookTitle>();
-
             Dictionary<string, string> Body = new Dictionary<string, string>();
             Body.Add("GroupType", GroupType.ToString());
             Body.Add("RecordGroupID", RecordGroupID.ToString());
@@ -194,7 +189,7 @@ namespace LibraryReader
             // Here only Index goes in the query string, while Count travels in the body, unlike
             // the OPAC search which puts both in the URL.
             string URI = SettingUtils._libraryReaderProfile.ApiHostUrl + ApiContants.MyOPAC_Book_SearchLocal + "?Index=" + Index.ToString();
-            List = await ApiHelper.Post<List<LibBookTitle>>(URI, Body);
+            List<LibBookTitle> List = await ApiHelper.Post<List<LibBookTitle>>(URI, Body);
 
             // Same rule as the OPAC search: an empty result means failure, and the first item's
             // Success and Message stand for the whole response.

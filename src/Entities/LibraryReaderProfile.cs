@@ -440,8 +440,7 @@ namespace LibraryReader.Entities
 
             foreach (DataRowView _dr in dv)
             {
-                LibLocalBook _book = new LibLocalBook(_dr.Row);
-                books.Add(_book);
+                books.Add(new LibLocalBook(_dr.Row));
             }
             return books;
         }

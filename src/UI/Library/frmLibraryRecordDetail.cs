@@ -72,12 +72,6 @@ namespace LibraryReader.UI.Library
 
                 string html = "<div class=\"tomtat\"><p class=\"book-cover\"><img src=\"" + WebUtility.HtmlEncode(_book.CoverUrl) + "\" alt=\"" + WebUtility.HtmlEncode(_book.Title2) + "\"></p>";
 
-                string CreatedBy = String.Empty;
-                foreach (var no in _book.Author)
-                {
-                    CreatedBy += (CreatedBy == "" ? "" : "; ") + no;
-                }
-
                 if (_book.Author.Count > 0)
                 {
                     html += "<p><span class=\"summary_tried\">Tác giả: </span><span class=\"txt content_summary\">" + CommonFunctions.GetHtmlContentFromListOfString(_book.Author, "; ") + "</span></p>";
@@ -320,7 +314,7 @@ namespace LibraryReader.UI.Library
                 CloseSplashScreen();
 
                 if (!SaveNewBook(_download_NewBookID, _download_DocumentCode, _download_Book)) return;
-                var coverDownloaded = await DownloadBookCover(_download_NewBookID);
+                await DownloadBookCover(_download_NewBookID);
 
                 UpdateBookStatus();
                 frmMain.me.UpdateMessage("Tải sách hoàn tất: " + _book.Title, System.Drawing.Color.Green);
