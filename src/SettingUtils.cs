@@ -183,7 +183,7 @@ namespace LibraryReader
 							if (!ds.Tables[dt.TableName].Columns.Contains(column.ColumnName)) continue;
 							// Boolean columns accept "true" or "1" in any case as true; anything
 							// else becomes false.
-							if (column.DataType == typeof(bool)) drNewDest[column.ColumnName] = (drSrc[column.ColumnName].ToString().ToLower() == "true" || drSrc[column.ColumnName].ToString().ToLower() == "1") ? true : false;
+							if (column.DataType == typeof(bool)) drNewDest[column.ColumnName] = drSrc[column.ColumnName].ToString().ToLower() == "true" || drSrc[column.ColumnName].ToString().ToLower() == "1";
 							else drNewDest[column.ColumnName] = drSrc[column.ColumnName];
 						}
 						dt.Rows.Add(drNewDest);

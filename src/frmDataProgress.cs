@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using System.Data.OleDb;
-using system = System;
 using DevExpress.XtraEditors;
 using LibraryReader.Entities;
 
